@@ -16,8 +16,6 @@ public class ScriptsTests {
 
 	static string Initialise(bool lite) {
 		mobileIntegration.initialized = false;
-		mobileIntegration.androidTracker = null;
-		mobileIntegration.currentActivity = null;
 		return Printed(() => mobileIntegration.inicializar("market://url", lite));
 	}
 
