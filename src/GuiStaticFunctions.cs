@@ -27,7 +27,7 @@ public class GuiStaticFunctions : MonoBehaviour {
 		r.y = y / factor;
 		r.width = w / factor;
 		r.height = h / factor;
-		Matrix4x4 my = GUI.matrix;
+		Matrix4x4 savedMatrix = GUI.matrix;
 		// Scaling the matrix enlarges the font too, which is how fs and screen width set text
 		// size.
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero,Quaternion.identity,Vector3.one*factor);
@@ -35,7 +35,7 @@ public class GuiStaticFunctions : MonoBehaviour {
         else { textstyle.normal.textColor = Color.white;}
 		GUI.Label(r, text, textstyle);
 		// Restore the saved matrix so later GUI calls are not scaled.
-		GUI.matrix = my;
+		GUI.matrix = savedMatrix;
 
         // Resets the shared anchor, so a caller's custom anchor lasts for one label only.
         default_anchor = TextAnchor.MiddleCenter;

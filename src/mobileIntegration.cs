@@ -90,8 +90,8 @@ public class mobileIntegration : UnityEngine.MonoBehaviour {
     {
         if ((currentActivity != null) && (isLite))
         {
-            float now = Time.realtimeSinceStartup - ad_time;
-            if (now > time_hide)
+            float elapsed = Time.realtimeSinceStartup - ad_time;
+            if (elapsed > time_hide)
             {
                 // The flag keeps hideAd from being sent again on every later call until the next
                 // showAd.
