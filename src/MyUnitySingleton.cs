@@ -3,9 +3,8 @@ using System;
 [Serializable]
 public class MyUnitySingleton : UnityEngine.MonoBehaviour {
     static MyUnitySingleton instance = null;
-    public MyUnitySingleton () {}
     public static MyUnitySingleton GetInstance() {
-        return MyUnitySingleton.instance;
+        return instance;
     }
     public virtual void Awake() {
 		// A second copy arriving with a newly loaded scene destroys itself, so only the first
